@@ -212,7 +212,7 @@ void Start()
 
 			// s is rolled by a radar ping in an earlier frame. A ball appears only when that roll
 			// hit 7 and no ball is pending. Re-rolling s into 0..99 stops a repeat spawn.
-			// Something else must set poket_ball_spawn_active back to true.
+			// pball_script sets poket_ball_spawn_active back to true when the ball is tapped.
 			if (s == 7 && poket_ball_spawn_active == true) {
 				// Aims the ball where the device points, with pitch clamped to 0..30 and up to 15
 				// degrees of random yaw, so it lands in view.
