@@ -109,8 +109,9 @@ public class ball_script : MonoBehaviour {
         // the press and stops both countdowns.
         if (timetodeath <= 0 && timetowait <= 0 && button_ball_press == true && timewait == true)
         {
-            // Each completed catch uses up one ball.
+            // Each completed catch uses up one ball, and the count is saved then.
             giroscope.poketball--;
+            PlayerPrefs.SetFloat("poketballs", giroscope.poketball);
             giroscope.cat_active = true;
             spin_speed = 50.0f;
             transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
@@ -592,9 +593,6 @@ public class ball_script : MonoBehaviour {
     {
         button_menu.SetActive(false);
         ray_effect.active = true;
-        // Saves the ball count as it stands before this catch. The decrement made when the catch
-        // completes is not written here.
-        PlayerPrefs.SetFloat("poketballs", giroscope.poketball);
         spin_speed = 350.0f;
         timetodeath = 3.50f;
         timetowait = 1.50f;

@@ -312,10 +312,10 @@ void Start()
 			if (timein <= 0 && cat_active == true) {
 
 				if (poketball >= 1) {
-					// The index covers the whole cats array and is saved as a float under
-					// "cat_find" for other scripts.
+					// The index covers the whole cats array. The animal's number, index + 1 (1..12
+					// as cat01..cat12), is saved as a float under "cat_find" for other scripts.
 					n = Random.Range (0, cats.Length);
-					PlayerPrefs.SetFloat ("cat_find", n);
+					PlayerPrefs.SetFloat ("cat_find", n + 1);
 					currect_cat = cats [n];
 					// With gyro support the animal appears at a fixed height. Without it the
 					// height is random between 2.1 and 4.1, which varies where it shows up.
