@@ -163,7 +163,7 @@ public class game
         GameObject target = Engine.scene.Find(o => (o.name == name || o.name == name + "(Clone)") && o.activeInHierarchy && o != prefabs);
         if (target == null) return Engine.scene.Any(o => o.name == name) ? name + " is hidden: not tapped\n" : "no " + name + " here\n";
         if (buttons.TryGetValue(target.name, out Action handler)) handler();
-        else if (!target.GetComponents<MonoBehaviour>().Select(b => Engine.call(b, "OnMouseDown")).ToList().Contains(true)) return name + " does nothing when tapped\n";
+        else if (target.GetComponents<MonoBehaviour>().Count(b => Engine.call(b, "OnMouseDown")) == 0) return name + " does nothing when tapped\n";
         wait(frame_time);
         return "";
     }
