@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -21,7 +20,6 @@ public class game
 
     public readonly giroscope giro;
     public readonly ball_script ball;
-    readonly GameObject prefabs;
     readonly GameObject[] cats;
     readonly Dictionary<string, UnityEngine.Object> art = new Dictionary<string, UnityEngine.Object>();
     readonly Dictionary<string, Action> buttons;
@@ -36,7 +34,7 @@ public class game
         aim(0f, 0f);
 
         // Prefabs wait under an inactive holder: they neither run nor show; their clones do.
-        prefabs = new GameObject("prefabs");
+        GameObject prefabs = new GameObject("prefabs");
         prefabs.SetActive(false);
         GameObject explosion_prefab = make("explosion", prefabs);
         explosion_prefab.AddComponent<explosion>();
@@ -138,11 +136,13 @@ public class game
         return (T)art[name];
     }
 
-    /// <summary>The object of that name, shown or not; a clone answers to its original's name.</summary>
-    public GameObject find(string name) =>
-        Engine.scene.Find(o => o.name == name) ?? Engine.scene.Find(o => o.name == name + "(Clone)") ?? throw new ArgumentException("no " + name + " in the scene");
+    /// <summary>A clone answers to its original's name too.</summary>
+    static bool named(GameObject o, string name) => o.name == name || o.name == name + "(Clone)";
 
-    public bool shown(string name) => Engine.scene.Any(o => (o.name == name || o.name == name + "(Clone)") && o.activeInHierarchy);
+    /// <summary>The object of that name, shown or not.</summary>
+    public GameObject find(string name) => Engine.scene.Find(o => named(o, name)) ?? throw new ArgumentException("no " + name + " in the scene");
+
+    public bool shown(string name) => Engine.scene.Any(o => named(o, name) && o.activeInHierarchy);
 
     /// <summary>Turns the device so that the camera looks at that pitch and yaw.</summary>
     public void aim(float pitch, float yaw)
@@ -160,7 +160,7 @@ public class game
     /// <summary>Taps a shown button (its handler) or a shown object (OnMouseDown), then runs a frame.</summary>
     public string tap(string name)
     {
-        GameObject target = Engine.scene.Find(o => (o.name == name || o.name == name + "(Clone)") && o.activeInHierarchy && o != prefabs);
+        GameObject target = Engine.scene.Find(o => named(o, name) && o.activeInHierarchy);
         if (target == null) return Engine.scene.Any(o => o.name == name) ? name + " is hidden: not tapped\n" : "no " + name + " here\n";
         if (buttons.TryGetValue(target.name, out Action handler)) handler();
         else if (target.GetComponents<MonoBehaviour>().Count(b => Engine.call(b, "OnMouseDown")) == 0) return name + " does nothing when tapped\n";
@@ -187,10 +187,9 @@ public class game
             case "tap": answer = tap(words.Length > 1 ? words[1].Trim() : ""); break;
             default: answer = "commands: screen W H, gyro on|off, aim PITCH YAW, wait SECONDS, tap NAME\n"; break;
         }
-        string screen = started
-            ? string.Concat(view().GroupBy(shown => shown).Select(same => same.Key + (same.Count() > 1 ? " (x" + same.Count() + ")" : "") + "\n"))
-            : "screen " + Screen.width + "x" + Screen.height + ", gyro " + (SystemInfo.supportsGyroscope ? "on" : "off") + "; nothing runs before the first wait\n";
-        return answer + counted(Engine.output) + screen;
+        string happened = counted(Engine.output);
+        Engine.output.Clear();
+        return answer + happened + (started ? counted(view()) : "screen " + Screen.width + "x" + Screen.height + ", gyro " + (SystemInfo.supportsGyroscope ? "on" : "off") + "; nothing runs before the first wait\n");
     }
 
     /// <summary>Each shown object by name, with its words, picture, texture or angles.</summary>
@@ -211,17 +210,7 @@ public class game
         return lines;
     }
 
-    static string counted(List<string> lines)
-    {
-        StringBuilder text = new StringBuilder();
-        for (int i = 0; i < lines.Count;)
-        {
-            int same = 1;
-            while (i + same < lines.Count && lines[i + same] == lines[i]) same++;
-            text.Append(lines[i]).Append(same > 1 ? " (x" + same + ")" : "").Append('\n');
-            i += same;
-        }
-        lines.Clear();
-        return text.ToString();
-    }
+    /// <summary>The lines in order of first appearance, each repeat counted.</summary>
+    static string counted(List<string> lines) =>
+        string.Concat(lines.GroupBy(line => line).Select(same => same.Key + (same.Count() > 1 ? " (x" + same.Count() + ")" : "") + "\n"));
 }

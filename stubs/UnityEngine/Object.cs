@@ -39,7 +39,7 @@ namespace UnityEngine
                         object value = field.GetValue(copy);
                         if (value != null && copies.TryGetValue(value, out object mapped)) field.SetValue(copy, mapped);
                     }
-            clone.transform.set_parent_only(null);
+            clone.transform.parent = null;
             clone.transform.localPosition = position;
             clone.transform.localRotation = rotation;
             return clone as T;
@@ -138,8 +138,6 @@ namespace UnityEngine
                 rotation = world;
             }
         }
-
-        internal void set_parent_only(Transform value) => parent_transform = value;
 
         public Quaternion rotation
         {
