@@ -83,13 +83,16 @@ public class ball_script : MonoBehaviour {
         }
 
         // The hold countdown runs only while the target stays in the window. Looking away cancels
-        // the press, and the idle branch then rearms both timers.
+        // the press and the wait, and the idle branch then rearms both timers.
         if (button_ball_press == true)
         {
             if(see_on_cat == true)
                 timetodeath -= Time.deltaTime;
             else
+            {
                 button_ball_press = false;
+                timewait = false;
+            }
         }
 
         if (timewait == true) timetowait -= Time.deltaTime;

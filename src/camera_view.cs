@@ -1,13 +1,15 @@
 using UnityEngine;
 
 public class camera_view: MonoBehaviour {
+    private WebCamTexture backCameraTexture;
+
     /// <summary>
     /// Streams the default device camera onto this object's material as the live backdrop.
     /// </summary>
     void Start()
     {
         // подключаем камеру
-        WebCamTexture backCameraTexture = new WebCamTexture();
+        backCameraTexture = new WebCamTexture();
 
         // получаем компонент Renderer для установки фонового изображения
         Renderer renderer = GetComponent<Renderer>();
@@ -30,5 +32,11 @@ public class camera_view: MonoBehaviour {
         {
             transform.localScale = new Vector3(1.10f, 0.68f, 0.85f);
         }
+    }
+
+    void OnDestroy()
+    {
+        // Releases the device camera when the view is gone.
+        backCameraTexture.Stop();
     }
 }

@@ -30,7 +30,7 @@ namespace UnityEngine
 
         /// <summary>
         /// One frame of that many seconds: Start on each active script not yet started, Update on
-        /// each active started one, the Invokes that fall due, then the destroys.
+        /// each active started one, the Invokes that fall due, then the destroys (OnDestroy first).
         /// </summary>
         public static void frame(float seconds)
         {
@@ -50,7 +50,12 @@ namespace UnityEngine
                 invokes.Remove(invoke);
                 call(invoke.behaviour, invoke.method);
             }
-            foreach (GameObject gone in destroyed) scene.RemoveAll(o => held_by(o, gone));
+            foreach (GameObject gone in destroyed)
+            {
+                foreach (GameObject o in scene.Where(o => held_by(o, gone)).ToList())
+                    foreach (MonoBehaviour behaviour in o.components.OfType<MonoBehaviour>()) call(behaviour, "OnDestroy");
+                scene.RemoveAll(o => held_by(o, gone));
+            }
             invokes.RemoveAll(i => !scene.Contains(i.behaviour.gameObject));
             destroyed.Clear();
         }

@@ -21,6 +21,12 @@ namespace UnityEngine
             isPlaying = true;
             Engine.log("camera: playing");
         }
+
+        public void Stop()
+        {
+            isPlaying = false;
+            Engine.log("camera: stopped");
+        }
     }
 
     public class Material
