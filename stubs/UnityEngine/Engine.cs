@@ -52,9 +52,10 @@ namespace UnityEngine
             }
             foreach (GameObject gone in destroyed)
             {
-                foreach (GameObject o in scene.Where(o => held_by(o, gone)).ToList())
+                List<GameObject> held = scene.Where(o => held_by(o, gone)).ToList();
+                foreach (GameObject o in held)
                     foreach (MonoBehaviour behaviour in o.components.OfType<MonoBehaviour>()) call(behaviour, "OnDestroy");
-                scene.RemoveAll(o => held_by(o, gone));
+                scene.RemoveAll(held.Contains);
             }
             invokes.RemoveAll(i => !scene.Contains(i.behaviour.gameObject));
             destroyed.Clear();
