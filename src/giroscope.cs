@@ -13,7 +13,7 @@ public static float poketball;
 public static float timein;
 private float time_wave;
 public int n;
-private int s;
+private int ball_roll;
 private float respavn_cat;
 public static bool cat_active;
 public static bool menu_collection;
@@ -39,7 +39,7 @@ public Text text_now;
 public Text text_pokeball; 
 public AudioClip click;
 
-int r_random;
+int ad_roll;
 
 public GameObject img_cat_description;
 public Text text_name;
@@ -210,14 +210,14 @@ void Start()
 			timein = timein - Time.deltaTime;
 			time_wave = time_wave - Time.deltaTime;
 
-			// s is rolled by a radar ping in an earlier frame. A ball appears only when that roll
-			// hit 7 and no ball is pending. Re-rolling s into 0..99 stops a repeat spawn.
+			// A radar ping in an earlier frame rolls ball_roll. A ball appears only when that roll hit
+			// 7 and no ball is pending. Re-rolling ball_roll into 0..99 stops a repeat spawn.
 			// pball_script sets poket_ball_spawn_active back to true when the ball is tapped.
-			if (s == 7 && poket_ball_spawn_active == true) {
+			if (ball_roll == 7 && poket_ball_spawn_active == true) {
 				// Aims the ball where the device points, with pitch clamped to 0..30 and up to 15
 				// degrees of random yaw, so it lands in view.
 				Instantiate (pball, new Vector3 (0, 1, -10), Quaternion.Euler (Mathf.Clamp (rotX, 0, 30), rotY + Random.Range (-15f, 15f), 0));
-				s = Random.Range (0, 100);
+				ball_roll = Random.Range (0, 100);
 				poket_ball_spawn_active = false;
 			}
 
@@ -230,12 +230,12 @@ void Start()
 				clon.transform.parent = radar_line.gameObject.transform;   
 				clon.transform.localPosition = new Vector3 (0, 0.6f, 0);        
 
-				// Rolling 2..8 when the player has 1 ball or fewer makes s == 7 a 1-in-7 chance,
-				// against 1-in-13 for 0..12. Players low on balls get them more often.
+				// Rolling 2..8 when the player has 1 ball or fewer makes ball_roll == 7 a 1-in-7
+				// chance, against 1-in-13 for 0..12. Players low on balls get them more often.
 				if (poketball <= 1) {
-					s = Random.Range (2, 9);   
+					ball_roll = Random.Range (2, 9);   
 				} else {
-					s = Random.Range (0, 13);  
+					ball_roll = Random.Range (0, 13);  
 				}
 				gameObject.GetComponent<AudioSource> ().clip = ping;
 				gameObject.GetComponent<AudioSource> ().Play ();
@@ -259,9 +259,9 @@ void Start()
 				if (poketball <= 1) {
 					// The ball chance at this tier is 1-in-10 when low on balls (2..11), otherwise
 					// 1-in-18 (0..17).
-					s = Random.Range (2, 12);
+					ball_roll = Random.Range (2, 12);
 				} else {
-					s = Random.Range (0, 18);  
+					ball_roll = Random.Range (0, 18);  
 				}
 				gameObject.GetComponent<AudioSource> ().clip = ping;
 				gameObject.GetComponent<AudioSource> ().Play ();
@@ -285,9 +285,9 @@ void Start()
 				if (poketball <= 1) {
 					// The ball chance at this tier is 1-in-16 when low on balls (2..17), otherwise
 					// 1-in-25 (0..24).
-					s = Random.Range (2, 18);   
+					ball_roll = Random.Range (2, 18);   
 				} else {
-					s = Random.Range (0, 25);  
+					ball_roll = Random.Range (0, 25);  
 				}
 				gameObject.GetComponent<AudioSource> ().clip = ping;
 				gameObject.GetComponent<AudioSource> ().Play ();
@@ -875,11 +875,12 @@ void Start()
 	if (PlayerPrefs.HasKey ("rate_gp")) {
 		rate_gp = false;
 	} else {
-		// z is 0..3, which gives a 1-in-4 chance on each menu opening once the count reaches 3.
-		int z = Random.Range (0, 4);
+		// rate_roll is 0..3, which gives a 1-in-4 chance on each menu opening once the count
+		// reaches 3.
+		int rate_roll = Random.Range (0, 4);
 		rate_newgame = rate_newgame + 1;
 		PlayerPrefs.SetFloat ("rate_newgame", rate_newgame);
-		if (z == 3 && rate_newgame >= 3) {
+		if (rate_roll == 3 && rate_newgame >= 3) {
 		rate_gp = true;
 		} else {
 		rate_gp = false;
@@ -955,7 +956,7 @@ void Start()
 
 
 	/// <summary>
-	/// Selects animal 1 for the description view. r_random is 1..3, so an ad is requested 1 time in
+	/// Selects animal 1 for the description view. ad_roll is 1..3, so an ad is requested 1 time in
 	/// 3. The other button_catN handlers differ only in the index.
 	/// </summary>
 	public void button_cat1()
@@ -964,9 +965,9 @@ void Start()
 		gameObject.GetComponent<AudioSource>().clip=click;
 		gameObject.GetComponent<AudioSource>().Play();
 		
-    r_random = Random.Range (1, 4);
+    ad_roll = Random.Range (1, 4);
 		
-	if (r_random == 2) {
+	if (ad_roll == 2) {
 
 	reclam_controller.reclam_on = true;
 	}
@@ -980,9 +981,9 @@ void Start()
 		gameObject.GetComponent<AudioSource>().clip=click;
 		gameObject.GetComponent<AudioSource>().Play();
 		
-    r_random = Random.Range (1, 4);
+    ad_roll = Random.Range (1, 4);
 		
-	if (r_random == 2) {
+	if (ad_roll == 2) {
 		
 	reclam_controller.reclam_on = true;
 	}	
@@ -995,9 +996,9 @@ void Start()
 		gameObject.GetComponent<AudioSource>().clip=click;
 		gameObject.GetComponent<AudioSource>().Play();
 		
-    r_random = Random.Range (1, 4);
+    ad_roll = Random.Range (1, 4);
 		
-	if (r_random == 2) {
+	if (ad_roll == 2) {
 		
 	reclam_controller.reclam_on = true;
 	}
@@ -1010,9 +1011,9 @@ void Start()
 		gameObject.GetComponent<AudioSource>().clip=click;
 		gameObject.GetComponent<AudioSource>().Play();
 		
-    r_random = Random.Range (1, 4);
+    ad_roll = Random.Range (1, 4);
 		
-	if (r_random == 2) {
+	if (ad_roll == 2) {
 		
 	reclam_controller.reclam_on = true;
 	}
@@ -1025,9 +1026,9 @@ void Start()
 		gameObject.GetComponent<AudioSource>().clip=click;
 		gameObject.GetComponent<AudioSource>().Play();
 		
-    r_random = Random.Range (1, 4);
+    ad_roll = Random.Range (1, 4);
 		
-	if (r_random == 2) {
+	if (ad_roll == 2) {
 		
 	reclam_controller.reclam_on = true;
 	}
@@ -1040,9 +1041,9 @@ void Start()
 		gameObject.GetComponent<AudioSource>().clip=click;
 		gameObject.GetComponent<AudioSource>().Play();
 		
-    r_random = Random.Range (1, 4);
+    ad_roll = Random.Range (1, 4);
 		
-	if (r_random == 2) {
+	if (ad_roll == 2) {
 		
 	reclam_controller.reclam_on = true;
 	}
@@ -1055,9 +1056,9 @@ void Start()
 		gameObject.GetComponent<AudioSource>().clip=click;
 		gameObject.GetComponent<AudioSource>().Play();
 		
-    r_random = Random.Range (1, 4);
+    ad_roll = Random.Range (1, 4);
 		
-	if (r_random == 2) {
+	if (ad_roll == 2) {
 		
 	reclam_controller.reclam_on = true;
 	}
@@ -1070,9 +1071,9 @@ void Start()
 		gameObject.GetComponent<AudioSource>().clip=click;
 		gameObject.GetComponent<AudioSource>().Play();
 		
-    r_random = Random.Range (1, 4);
+    ad_roll = Random.Range (1, 4);
 		
-	if (r_random == 2) {
+	if (ad_roll == 2) {
 		
 	reclam_controller.reclam_on = true;
 	}
@@ -1085,9 +1086,9 @@ void Start()
 		gameObject.GetComponent<AudioSource>().clip=click;
 		gameObject.GetComponent<AudioSource>().Play();
 		
-    r_random = Random.Range (1, 4);
+    ad_roll = Random.Range (1, 4);
 		
-	if (r_random == 2) {
+	if (ad_roll == 2) {
 		
 	reclam_controller.reclam_on = true;
 	}
@@ -1100,9 +1101,9 @@ void Start()
 		gameObject.GetComponent<AudioSource>().clip=click;
 		gameObject.GetComponent<AudioSource>().Play();
 		
-    r_random = Random.Range (1, 4);
+    ad_roll = Random.Range (1, 4);
 		
-	if (r_random == 2) {
+	if (ad_roll == 2) {
 		
 	reclam_controller.reclam_on = true;
 	}
@@ -1115,9 +1116,9 @@ void Start()
 		gameObject.GetComponent<AudioSource>().clip=click;
 		gameObject.GetComponent<AudioSource>().Play();
 		
-    r_random = Random.Range (1, 4);
+    ad_roll = Random.Range (1, 4);
 		
-	if (r_random == 2) {
+	if (ad_roll == 2) {
 		
 	reclam_controller.reclam_on = true;
 	}
@@ -1130,9 +1131,9 @@ void Start()
 		gameObject.GetComponent<AudioSource>().clip=click;
 		gameObject.GetComponent<AudioSource>().Play();
 		
-    r_random = Random.Range (1, 4);
+    ad_roll = Random.Range (1, 4);
 		
-	if (r_random == 2) {
+	if (ad_roll == 2) {
 		
 	reclam_controller.reclam_on = true;
 	}
@@ -1148,9 +1149,9 @@ void Start()
 		gameObject.GetComponent<AudioSource>().clip=click;
 		gameObject.GetComponent<AudioSource>().Play();
 		
-    r_random = Random.Range (1, 4);
+    ad_roll = Random.Range (1, 4);
 		
-	if (r_random == 2) {
+	if (ad_roll == 2) {
 		
 	reclam_controller.reclam_on = true;
 	}
