@@ -637,7 +637,7 @@ public class ball_script : MonoBehaviour {
         Time.timeScale = 1f;
         button_menu.SetActive(true);
         panel_cat_description.SetActive(false);
-        giroscope.nashel = false;
+        giroscope.hint_found = false;
         reclam_controller.reclam_on = true;
     }
 }

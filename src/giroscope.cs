@@ -18,12 +18,12 @@ private float respavn_cat;
 public static bool cat_active;
 public static bool menu_collection;
 public static bool poket_ball_spawn_active;
-bool daleko;
-bool sredne;
-bool blizko;
+bool hint_far;
+bool hint_medium;
+bool hint_near;
 bool rate_gp;
 private float rate_newgame;
-public static bool nashel;
+public static bool hint_found;
 private float cat_collection;
 private bool collection_cat;
 private int random_recl;
@@ -239,10 +239,10 @@ void Start()
 				}
 				gameObject.GetComponent<AudioSource> ().clip = ping;
 				gameObject.GetComponent<AudioSource> ().Play ();
-				daleko = true;
-				sredne = false;
-				blizko = false;
-				nashel = false;
+				hint_far = true;
+				hint_medium = false;
+				hint_near = false;
+				hint_found = false;
 				// Adds 5 to 24 seconds, so time_wave is positive again and the tiers below do not
 				// also fire this frame.
 				time_wave = time_wave + Random.Range (5, 25); 
@@ -266,10 +266,10 @@ void Start()
 				gameObject.GetComponent<AudioSource> ().clip = ping;
 				gameObject.GetComponent<AudioSource> ().Play ();
 
-				daleko = false;
-				sredne = true;
-				blizko = false;
-				nashel = false;
+				hint_far = false;
+				hint_medium = true;
+				hint_near = false;
+				hint_found = false;
 				// Can push the animal back by up to 7 seconds, so the medium hint may repeat
 				// before the near stage.
 				timein = timein + Random.Range (0, 8);
@@ -292,10 +292,10 @@ void Start()
 				gameObject.GetComponent<AudioSource> ().clip = ping;
 				gameObject.GetComponent<AudioSource> ().Play ();
 
-				daleko = false;
-				sredne = false;
-				blizko = true;
-				nashel = false;
+				hint_far = false;
+				hint_medium = false;
+				hint_near = true;
+				hint_found = false;
 				// Random.Range(0, 2) adds 0 or 1 second, which slightly delays the animal while
 				// the player is near.
 				timein = timein + Random.Range (0, 2);
@@ -327,10 +327,10 @@ void Start()
 						Instantiate (currect_cat, new Vector3 (0, Random.Range(2.1f,4.1f), -10), Quaternion.Euler (Mathf.Clamp (rotX, 0, 20), rotY, 0));
 
 					}
-					daleko = false;
-					sredne = false;
-					blizko = false;
-					nashel = true;
+					hint_far = false;
+					hint_medium = false;
+					hint_near = false;
+					hint_found = true;
 					// Stops the countdowns until another script sets cat_active back to true. The
 					// next search then starts from a fresh 30 to 89 second timer.
 					cat_active = false;
@@ -349,19 +349,19 @@ void Start()
 				text_pokeball.text = "x " + poketball;
 
 				// Only one hint flag is set at a time, so only one of these texts applies.
-				if (daleko == true) {
+				if (hint_far == true) {
 					text_now.text = "Keep search...";
 				}
 
-				if (sredne == true) {
+				if (hint_medium == true) {
 					text_now.text = "Animal is somewhere near...";
 				}
 
-				if (blizko == true) {
+				if (hint_near == true) {
 					text_now.text = "Animal just near...";
 				}
 
-				if (nashel == true) {
+				if (hint_found == true) {
 					text_now.text = "You met the animal";
 				}
 
