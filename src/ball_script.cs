@@ -27,7 +27,7 @@ public class ball_script : MonoBehaviour {
     public Text text_cat_description;
     public Text text_check_collection;
 
-    private float cat_nomber;
+    private float cat_number;
 
     public Sprite cat01;
     public Sprite cat02;
@@ -149,14 +149,14 @@ public class ball_script : MonoBehaviour {
                 // cat is active.
                 currect_cat = GameObject.FindGameObjectWithTag("cats");
                 Vector3 eulerAngles = currect_cat.transform.rotation.eulerAngles;
-                float xpos = eulerAngles.x;
-                float ypos = eulerAngles.y;
+                float xangle = eulerAngles.x;
+                float yangle = eulerAngles.y;
                 // Aim window: yaw within 8° either side of the cat's yaw, pitch 3° to 25° past the
                 // cat's x angle, and only while that x angle is at most 60. A cat at x 10, y 100
                 // is hit for rotY 92..108 and rotX 13..35. The bounds do not wrap at 360, so for a
                 // cat at y 2 the window is -6..10.
-                if (giroscope.rotY <= (ypos + 8) && giroscope.rotY >= (ypos - 8) &&
-                    giroscope.rotX <= (xpos + 25) && giroscope.rotX >= (xpos + 3) && xpos <= 60)
+                if (giroscope.rotY <= (yangle + 8) && giroscope.rotY >= (yangle - 8) &&
+                    giroscope.rotX <= (xangle + 25) && giroscope.rotX >= (xangle + 3) && xangle <= 60)
                 {
                     see_on_cat = true;
                 }
@@ -169,7 +169,7 @@ public class ball_script : MonoBehaviour {
                 targetpoint_on_radar.SetActive(true);
                 // The marker turns by the negative yaw difference: a device at 120° and a cat at
                 // 100° give -20°.
-                targetpoint_on_radar.transform.localRotation = Quaternion.Euler(90, (giroscope.rotY - ypos) * -1.0f, 0);
+                targetpoint_on_radar.transform.localRotation = Quaternion.Euler(90, (giroscope.rotY - yangle) * -1.0f, 0);
             }
             else
             {
@@ -231,11 +231,11 @@ public class ball_script : MonoBehaviour {
             // so the card keeps whatever it last showed.
             if (PlayerPrefs.HasKey("cat_find"))
             {
-                cat_nomber = PlayerPrefs.GetFloat("cat_find");
+                cat_number = PlayerPrefs.GetFloat("cat_find");
             }
 
             //Данные о поймоной кошке-----------------------------------------
-            if (cat_nomber == 1)
+            if (cat_number == 1)
             {
                 // Numbers 1 to 12 map in the same way to sprites cat01..cat12 and keys
                 // cat_save_01..cat_save_12. The branches differ only in those and in their texts.
@@ -268,7 +268,7 @@ public class ball_script : MonoBehaviour {
                     text_check_collection.text = "Add to the collection";
                 }
             }
-            if (cat_nomber == 2)
+            if (cat_number == 2)
             {
                 image_cat.GetComponent<Image>().sprite = cat02;
                 text_cat_name.text = "Rabbit";
@@ -296,7 +296,7 @@ public class ball_script : MonoBehaviour {
                     text_check_collection.text = "Add to the collection";
                 }
             }
-            if (cat_nomber == 3)
+            if (cat_number == 3)
             {
                 image_cat.GetComponent<Image>().sprite = cat03;
                 text_cat_name.text = "Fawn Bambi";
@@ -324,7 +324,7 @@ public class ball_script : MonoBehaviour {
                     text_check_collection.text = "Add to the collection";
                 }
             }
-            if (cat_nomber == 4)
+            if (cat_number == 4)
             {
                 image_cat.GetComponent<Image>().sprite = cat04;
                 text_cat_name.text = "Brown bear";
@@ -352,7 +352,7 @@ public class ball_script : MonoBehaviour {
                     text_check_collection.text = "Add to the collection";
                 }
             }
-            if (cat_nomber == 5)
+            if (cat_number == 5)
             {
                 image_cat.GetComponent<Image>().sprite = cat05;
                 text_cat_name.text = "Ferocious wolf";
@@ -380,7 +380,7 @@ public class ball_script : MonoBehaviour {
                     text_check_collection.text = "Add to the collection";
                 }
             }
-            if (cat_nomber == 6)
+            if (cat_number == 6)
             {
                 image_cat.GetComponent<Image>().sprite = cat06;
                 text_cat_name.text = "Raccoon";
@@ -408,7 +408,7 @@ public class ball_script : MonoBehaviour {
                     text_check_collection.text = "Add to the collection";
                 }
             }
-            if (cat_nomber == 7)
+            if (cat_number == 7)
             {
                 image_cat.GetComponent<Image>().sprite = cat07;
                 text_cat_name.text = "Frog";
@@ -436,7 +436,7 @@ public class ball_script : MonoBehaviour {
                     text_check_collection.text = "Add to the collection";
                 }
             }
-            if (cat_nomber == 8)
+            if (cat_number == 8)
             {
                 image_cat.GetComponent<Image>().sprite = cat08;
                 text_cat_name.text = "Squirrel";
@@ -464,7 +464,7 @@ public class ball_script : MonoBehaviour {
                     text_check_collection.text = "Add to the collection";
                 }
             }
-            if (cat_nomber == 9)
+            if (cat_number == 9)
             {
                 image_cat.GetComponent<Image>().sprite = cat09;
                 text_cat_name.text = "Leopard";
@@ -492,7 +492,7 @@ public class ball_script : MonoBehaviour {
                     text_check_collection.text = "Add to the collection";
                 }
             }
-            if (cat_nomber == 10)
+            if (cat_number == 10)
             {
                 image_cat.GetComponent<Image>().sprite = cat10;
                 text_cat_name.text = "Beaver";
@@ -520,7 +520,7 @@ public class ball_script : MonoBehaviour {
                     text_check_collection.text = "Add to the collection";
                 }
             }
-            if (cat_nomber == 11)
+            if (cat_number == 11)
             {
                 image_cat.GetComponent<Image>().sprite = cat11;
                 text_cat_name.text = "Hedgehog";
@@ -548,7 +548,7 @@ public class ball_script : MonoBehaviour {
                     text_check_collection.text = "Add to the collection";
                 }
             }
-            if (cat_nomber == 12)
+            if (cat_number == 12)
             {
                 image_cat.GetComponent<Image>().sprite = cat12;
                 text_cat_name.text = "Boar";
@@ -618,18 +618,18 @@ public class ball_script : MonoBehaviour {
 
         // OK always records the shown number. The key's presence marks it collected, so writing it
         // again changes nothing.
-        if (cat_nomber == 1) PlayerPrefs.SetFloat("cat_save_01", 1);
-        if (cat_nomber == 2) PlayerPrefs.SetFloat("cat_save_02", 1);
-        if (cat_nomber == 3) PlayerPrefs.SetFloat("cat_save_03", 1);
-        if (cat_nomber == 4) PlayerPrefs.SetFloat("cat_save_04", 1);
-        if (cat_nomber == 5) PlayerPrefs.SetFloat("cat_save_05", 1);
-        if (cat_nomber == 6) PlayerPrefs.SetFloat("cat_save_06", 1);
-        if (cat_nomber == 7) PlayerPrefs.SetFloat("cat_save_07", 1);
-        if (cat_nomber == 8) PlayerPrefs.SetFloat("cat_save_08", 1);
-        if (cat_nomber == 9) PlayerPrefs.SetFloat("cat_save_09", 1);
-        if (cat_nomber == 10) PlayerPrefs.SetFloat("cat_save_10", 1);
-        if (cat_nomber == 11) PlayerPrefs.SetFloat("cat_save_11", 1);
-        if (cat_nomber == 12) PlayerPrefs.SetFloat("cat_save_12", 1);
+        if (cat_number == 1) PlayerPrefs.SetFloat("cat_save_01", 1);
+        if (cat_number == 2) PlayerPrefs.SetFloat("cat_save_02", 1);
+        if (cat_number == 3) PlayerPrefs.SetFloat("cat_save_03", 1);
+        if (cat_number == 4) PlayerPrefs.SetFloat("cat_save_04", 1);
+        if (cat_number == 5) PlayerPrefs.SetFloat("cat_save_05", 1);
+        if (cat_number == 6) PlayerPrefs.SetFloat("cat_save_06", 1);
+        if (cat_number == 7) PlayerPrefs.SetFloat("cat_save_07", 1);
+        if (cat_number == 8) PlayerPrefs.SetFloat("cat_save_08", 1);
+        if (cat_number == 9) PlayerPrefs.SetFloat("cat_save_09", 1);
+        if (cat_number == 10) PlayerPrefs.SetFloat("cat_save_10", 1);
+        if (cat_number == 11) PlayerPrefs.SetFloat("cat_save_11", 1);
+        if (cat_number == 12) PlayerPrefs.SetFloat("cat_save_12", 1);
 
         caught_cat = false;
         // Undoes the zero time scale set when the card opened, which restarts the timers and the
