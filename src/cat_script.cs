@@ -13,11 +13,9 @@ public class cat_script : MonoBehaviour {
 	
     void Update () {
         Vector3 eulerAngles = gameObject.transform.rotation.eulerAngles;
-        float xpos = eulerAngles.x;
-        float ypos = eulerAngles.y;
 
         // On mydeath, spawns the explosion at a fixed point with this cat's rotation, then removes
         // the cat.
-        if (mydeath == true) { Instantiate(explosion, new Vector3(0f, 1.0f, -10f), Quaternion.Euler(xpos, ypos, 0f)); Destroy(this.gameObject); }
+        if (mydeath == true) { Instantiate(explosion, new Vector3(0f, 1.0f, -10f), Quaternion.Euler(eulerAngles.x, eulerAngles.y, 0f)); Destroy(this.gameObject); }
 	}
 }
