@@ -227,7 +227,7 @@ void Start()
 			// balls more likely as the animal gets closer.
 			if (time_wave <= 0 && timein >= 20) {
 				GameObject clon = Instantiate (radar_effect, new Vector3 (0, 0, 0), Quaternion.Euler (270, 0, 0));  
-				clon.transform.parent = radar_line.gameObject.transform;   
+				clon.transform.parent = radar_line.transform;   
 				clon.transform.localPosition = new Vector3 (0, 0.6f, 0);        
 
 				// Rolling 2..8 when the player has 1 ball or fewer makes ball_roll == 7 a 1-in-7
@@ -253,7 +253,7 @@ void Start()
 			// timein >= 11 together with the far tier not having fired.
 			if (time_wave <= 0 && timein >= 11 && time_wave <= 19) {
 				GameObject clon = Instantiate (radar_effect, new Vector3 (0, 0, 0), Quaternion.Euler (270, 0, 0));
-				clon.transform.parent = radar_line.gameObject.transform;
+				clon.transform.parent = radar_line.transform;
 				clon.transform.localPosition = new Vector3 (0, 0.6f, 0);
 
 				if (poketball <= 1) {
@@ -279,7 +279,7 @@ void Start()
 
 			if (time_wave <= 0 && timein >= 1 && time_wave <= 10) {
 				GameObject clon = Instantiate (radar_effect, new Vector3 (0, 0, 0), Quaternion.Euler (270, 0, 0));
-				clon.transform.parent = radar_line.gameObject.transform;
+				clon.transform.parent = radar_line.transform;
 				clon.transform.localPosition = new Vector3 (0, 0.6f, 0);
 
 				if (poketball <= 1) {

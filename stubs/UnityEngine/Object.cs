@@ -66,7 +66,6 @@ namespace UnityEngine
             Engine.scene.Add(this);
         }
 
-        public GameObject gameObject => this;
         public bool activeSelf => active_self;
         public bool activeInHierarchy => active_self && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
