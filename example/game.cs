@@ -89,7 +89,7 @@ public class game
             ["button_description_close"] = giro.button_description_close,
             ["button_intro"] = opening.button_intro,
         };
-        for (int i = 1; i <= 12; i++)
+        for (int i = 1; i <= animals.Length; i++)
         {
             Action handler = (Action)Delegate.CreateDelegate(typeof(Action), giro, "button_cat" + i);
             buttons["button_cat" + i + "_ph"] = handler;
@@ -97,7 +97,7 @@ public class game
         }
     }
 
-    static string[] grid(string kind) => Enumerable.Range(1, 12).SelectMany(i => new[] { "button_cat" + i + "_" + kind, "no_cat" + i + "_" + kind }).ToArray();
+    static string[] grid(string kind) => Enumerable.Range(1, animals.Length).SelectMany(i => new[] { "button_cat" + i + "_" + kind, "no_cat" + i + "_" + kind }).ToArray();
 
     /// <summary>An object of the scene; texts and images get their UI component by their name.</summary>
     static GameObject make(string name, GameObject parent = null)

@@ -84,7 +84,7 @@ public class rules : scene_test
     [Fact]
     public void card_says_when_the_animal_is_already_in_the_collection()
     {
-        for (int number = 1; number <= 12; number++) PlayerPrefs.SetFloat("cat_save_" + number.ToString("00"), 1);
+        for (int number = 1; number <= game.animals.Length; number++) PlayerPrefs.SetFloat("cat_save_" + number.ToString("00"), 1);
         catch_animal();
         Assert.Equal("It is already in the collection", text("text_check_collection"));
     }
